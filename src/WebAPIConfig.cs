@@ -22,7 +22,7 @@ namespace OWINKatana
             appBuilder.UseWebApi(configuration);
 
             string exeLocation = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            string messageFileLocation = Path.Combine(exeLocation, "/Pages");
+            string messageFileLocation = Path.Combine(exeLocation, "Pages");
 
             appBuilder.UseStaticFiles(messageFileLocation);
         }

@@ -27,13 +27,13 @@ namespace Owin
             app.Add(request => client.SendAsync(request).Result);
         }
 
-        // Serves requestPath from the folder of that name in the current directory.
-        public static void UseStaticFiles(this IAppBuilder app, string requestPath)
+        // Serves the folder at the request path of its name.
+        public static void UseStaticFiles(this IAppBuilder app, string folder)
         {
             app.Add(request =>
             {
-                string file = "." + request.RequestUri.AbsolutePath;
-                return file.StartsWith("." + requestPath + "/") && File.Exists(file) ? new HttpResponseMessage { Content = new StreamContent(File.OpenRead(file)) } : new HttpResponseMessage(HttpStatusCode.NotFound);
+                string file = Path.GetDirectoryName(folder) + request.RequestUri.AbsolutePath;
+                return file.StartsWith(folder + "/") && File.Exists(file) ? new HttpResponseMessage { Content = new StreamContent(File.OpenRead(file)) } : new HttpResponseMessage(HttpStatusCode.NotFound);
             });
         }
     }
