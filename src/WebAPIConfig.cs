@@ -22,9 +22,9 @@ namespace OWINKatana
             appBuilder.UseWebApi(configuration);
 
             string exeLocation = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            string messageFileLocation = Path.Combine(exeLocation, "Pages");
+            string pagesLocation = Path.Combine(exeLocation, "Pages");
 
-            appBuilder.UseStaticFiles(messageFileLocation);
+            appBuilder.UseStaticFiles(pagesLocation);
         }
     }
 }
